@@ -1,0 +1,36 @@
+using UnityEngine;
+
+namespace EvviLia
+{
+    public partial class move_wheels : MonoBehaviour
+	{
+		public move_wheels()
+		{
+		}
+
+		private void Start()
+		{
+			this.originValue = base.transform.position.z;
+			this.Speed = this.root.velocity.magnitude;
+		}
+
+		private void Update()
+		{
+			// Moving either way along z spins the wheel the same direction.
+			if ((double)(this.originValue - base.transform.position.z) > 0.0)
+			{
+				if (this.root.velocity.magnitude > 0.1)
+				{
+					// Rotation is 500 degrees per second, scaled by deltaTime to stay frame-rate
+					// independent.
+					this.rot.transform.Rotate(Vector3.right * Time.deltaTime * 500f);
+				}
+			}
+			else if ((double)(this.originValue - base.transform.position.z) < 0.0 && this.root.velocity.magnitude > 0.1)
+			{
+				this.rot.transform.Rotate(Vector3.right * Time.deltaTime * 500f);
+			}
+			this.originValue = base.transform.position.z;
+		}
+	}
+}
