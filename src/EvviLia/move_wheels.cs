@@ -4,6 +4,11 @@ namespace EvviLia
 {
     public partial class move_wheels : MonoBehaviour
 	{
+		private float originValue;
+		public float Speed;
+		public Rigidbody root;
+		public GameObject rot;
+
 		public move_wheels()
 		{
 		}
@@ -17,8 +22,11 @@ namespace EvviLia
 		private void Update()
 		{
 			// Moving either way along z spins the wheel the same direction.
+			// Both directions spin the same way; only whether z changed matters.
 			if ((double)(this.originValue - base.transform.position.z) > 0.0)
 			{
+				// The 0.1 threshold stops spinning when nearly still; 500 gives 500 degrees per
+				// second.
 				if (this.root.velocity.magnitude > 0.1)
 				{
 					// Rotation is 500 degrees per second, scaled by deltaTime to stay frame-rate
