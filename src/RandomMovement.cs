@@ -3,6 +3,8 @@ using UnityEngine.AI;
 
 public partial class RandomMovement : MonoBehaviour
 {
+    public float range;
+    public Transform centrePoint;
     private NavMeshAgent agent;
 
     private void Start()
