@@ -23,7 +23,7 @@ namespace EvviLia
 		{
 			// Moving either way along z spins the wheel the same direction.
 			// Both directions spin the same way; only whether z changed matters.
-			if ((double)(this.originValue - base.transform.position.z) > 0.0)
+			if (this.originValue - base.transform.position.z > 0f)
 			{
 				// The 0.1 threshold stops spinning when nearly still; 500 gives 500 degrees per
 				// second.
@@ -34,7 +34,7 @@ namespace EvviLia
 					this.rot.transform.Rotate(Vector3.right * Time.deltaTime * 500f);
 				}
 			}
-			else if ((double)(this.originValue - base.transform.position.z) < 0.0 && this.root.velocity.magnitude > 0.1)
+			else if (this.originValue - base.transform.position.z < 0f && this.root.velocity.magnitude > 0.1)
 			{
 				this.rot.transform.Rotate(Vector3.right * Time.deltaTime * 500f);
 			}
