@@ -9,10 +9,6 @@ namespace EvviLia
 		public Rigidbody root;
 		public GameObject rot;
 
-		public move_wheels()
-		{
-		}
-
 		private void Start()
 		{
 			this.originValue = base.transform.position.z;
